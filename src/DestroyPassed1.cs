@@ -1,0 +1,20 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+[Serializable]
+public class DestroyPassed1 : MonoBehaviour
+{
+    /// <summary>
+    /// Destroys this object 15 seconds after Main starts running.
+    /// </summary>
+    public virtual IEnumerator Main()
+    {
+        yield return (object)new WaitForSeconds(15f);
+        Destroy((UnityEngine.Object)gameObject);
+    }
+
+    public DestroyPassed1()
+    {
+    }
+}
