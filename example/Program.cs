@@ -88,6 +88,8 @@ static class Program
         foreach (tk2dTextMesh label in Object.FindObjectsOfType<tk2dTextMesh>())
             Console.WriteLine(label.gameObject.name + ": " + label.text);
         Console.WriteLine("points " + run.points + ", halls " + run.halls + ", palline " + run.palline + ", coin " + run.coin);
+        fiondaSwitch slingshots = mesh.GetComponent<fiondaSwitch>();
+        Console.WriteLine("slingshot shown: " + string.Join(", ", new[] { slingshots.fionda1, slingshots.fionda2, slingshots.fionda3, slingshots.fionda4 }.Where(s => s.active).Select(s => s.name)));
         Console.WriteLine("fly camera at " + flyCamera.transform.position + "; the cane passed the slingshot target " + Object.FindObjectsOfType<fionda>()[0].punti + " time(s)");
     }
 
@@ -237,6 +239,7 @@ static class Program
         GameObject reflected = Make("Reflected mesh", parent: player);
         reflected.AddComponent<Animation>();
         GameObject[] slingshots = Enumerable.Range(1, 4).Select(i => Make("Slingshot" + i, parent: mesh)).ToArray();
+        slingshots[1].active = slingshots[2].active = slingshots[3].active = false;   // the first is shown
         fiondaSwitch slingshotSwitch = mesh.AddComponent<fiondaSwitch>();
         (slingshotSwitch.fionda1, slingshotSwitch.fionda2, slingshotSwitch.fionda3, slingshotSwitch.fionda4) = (slingshots[0], slingshots[1], slingshots[2], slingshots[3]);
 
