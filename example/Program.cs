@@ -37,7 +37,8 @@ static class Program
             if (frame == 100) Touch(2, 0);          // the bully at x 2
             if (frame == 110) Touch(-2, 0);         // the door
             if (frame == 120) Touch(2, 2);          // the locker
-            if (frame == 130) Touch(-2, 2);         // the bell
+            if (frame >= 130 && frame < 133)        // the bell, a finger held for three frames
+                Touch(-2, 2, frame == 130 ? TouchPhase.Began : TouchPhase.Stationary);
             if (frame == 140) Click(-2, 2);         // the bell again, by mouse: the turn animation
             if (frame == 150) Click(300, 200);      // pause
             if (frame == 170) Click(300, 150);      // resume
@@ -93,9 +94,9 @@ static class Program
         Console.WriteLine("fly camera at " + flyCamera.transform.position + "; the cane passed the slingshot target " + Object.FindObjectsOfType<fionda>()[0].punti + " time(s)");
     }
 
-    static void Touch(float x, float y)
+    static void Touch(float x, float y, TouchPhase phase = TouchPhase.Began)
     {
-        Input.touches = new[] { new Touch { position = new Vector2(x, y) } };
+        Input.touches = new[] { new Touch { position = new Vector2(x, y), phase = phase } };
     }
 
     static void Click(float x, float y)
@@ -247,8 +248,6 @@ static class Program
         SpawnEnemy spawnEnemy = spawner.AddComponent<SpawnEnemy>();
         spawnEnemy.spawnPoint = enemyPoint;
         (spawnEnemy.NewPlatform1, spawnEnemy.NewPlatform2, spawnEnemy.NewPlatform3, spawnEnemy.NewPlatform4, spawnEnemy.NewPlatform5) = (enemies[0], enemies[1], enemies[2], enemies[3], enemies[4]);
-        for (int i = 6; i <= 21; i++)   // this level has five enemies: the later bands are closed
-            typeof(SpawnEnemy).GetField("selettore" + i).SetValue(spawnEnemy, 1f);
 
         GameObject pauseMenu = Make("Pause menu");
         Make("Resume", 300, 150, 0, "resume", pauseMenu, true);

@@ -31,7 +31,7 @@ public class ArmadiettoHit : MonoBehaviour
     {
         NewPlatformCopy = (GameObject)Instantiate(NewPlatform1, spawnPoint.transform.position, spawnPoint.transform.rotation);
         gameObject.active = false;
-        audio.Play();
+        AudioSource.PlayClipAtPoint(audio.clip, transform.position);
         mainPlayerScript.points = mainPlayerScript.points + 200 * PlayerPrefs.GetInt("shooterMultiplier");
     }
 

@@ -8,15 +8,15 @@ public class SpawnEnemy : MonoBehaviour {
 	public float selettore3 = 0.6f;
 	public float selettore4 = 0.8f;
 	public float selettore5 = 1;
-	public float selettore6 = 0.2f;
-	public float selettore7 = 0.4f;
-	public float selettore8 = 0.6f;
-	public float selettore9 = 0.8f;
+	public float selettore6 = 1;
+	public float selettore7 = 1;
+	public float selettore8 = 1;
+	public float selettore9 = 1;
 	public float selettore10 = 1;
-	public float selettore11 = 0.2f;
-	public float selettore12 = 0.4f;
-	public float selettore13 = 0.6f;
-	public float selettore14 = 0.8f;
+	public float selettore11 = 1;
+	public float selettore12 = 1;
+	public float selettore13 = 1;
+	public float selettore14 = 1;
 	public float selettore15 = 1;
 	public float selettore16 = 1;
 	public float selettore17 = 1;
@@ -74,7 +74,7 @@ public class SpawnEnemy : MonoBehaviour {
 			if (enemy >= selettore4 && enemy < selettore5){
 				NewPlatformCopy = (GameObject)Instantiate(NewPlatform5, spawnPoint.transform.position, spawnPoint.transform.rotation);
 			}
-			// selettore6 (0.2) is below selettore5 (1), so this band and the later ones up to
+			// selettore6..10 default to 1 like selettore5, so this band and the later ones up to
 			// selettore10 are empty with the defaults; they only fire if reconfigured in the
 			// Inspector.
 			if (enemy >= selettore5 && enemy < selettore6){
@@ -92,7 +92,7 @@ public class SpawnEnemy : MonoBehaviour {
 			if (enemy >= selettore9 && enemy < selettore10){
 				NewPlatformCopy = (GameObject)Instantiate(NewPlatform10, spawnPoint.transform.position, spawnPoint.transform.rotation);
 			}
-			// selettore11..15 restart at 0.2, and with selettore10 = 1 these bands are empty too.
+			// selettore11..15 default to 1 as well, so these bands are empty too.
 			if (enemy >= selettore10 && enemy < selettore11){
 				NewPlatformCopy = (GameObject)Instantiate(NewPlatform11, spawnPoint.transform.position, spawnPoint.transform.rotation);
 			}

@@ -58,15 +58,14 @@ public class shooter : MonoBehaviour
     // Main update loop
     public void Update()
     {
-        // Each touch is tested every frame for as long as it lasts, so a finger held on a target
-        // fires once per frame until ammo runs out.
+        // A touch fires only in the frame it begins, so a finger held on a target fires once.
         for (int i = 0; i < Input.touches.Length; i++)
         {
 
 
             Ray ray = mainCamera.ScreenPointToRay(Input.touches[i].position);
             RaycastHit hit = new RaycastHit();
-            if (Physics.Raycast(ray, out hit, 1000))
+            if (Input.touches[i].phase == TouchPhase.Began && Physics.Raycast(ray, out hit, 1000))
             {
 
                 if (hit.collider.tag == "bully" || hit.collider.tag == "janitor" || hit.collider.tag == "presidente" || hit.collider.tag == "donna")

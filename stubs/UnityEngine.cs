@@ -327,9 +327,16 @@ namespace UnityEngine
         public static float timeScale = 1;
     }
 
+    public enum TouchPhase
+    {
+        Began,
+        Stationary
+    }
+
     public struct Touch
     {
         public Vector2 position;
+        public TouchPhase phase;
     }
 
     // Input as the host sets it for the current frame.
@@ -520,6 +527,16 @@ namespace UnityEngine
         public void Play()
         {
             isPlaying = true;
+        }
+
+        // Plays the clip on a new object at the position, so the sound outlives its source.
+        public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
+        {
+            GameObject player = new GameObject("One shot audio");
+            player.transform.position = position;
+            AudioSource source = player.AddComponent<AudioSource>();
+            source.clip = clip;
+            source.Play();
         }
     }
 

@@ -57,6 +57,7 @@ public class HallTests : Scene
         Assert.Equal(spawn, run.spawn);
     }
 
+    // With the default thresholds only the first five bands are open.
     [Theory]
     [InlineData(0.2f, 2)]
     [InlineData(0.8f, 5)]
@@ -65,13 +66,10 @@ public class HallTests : Scene
     {
         SpawnEnemy spawn = Make("Spawner").AddComponent<SpawnEnemy>();
         spawn.spawnPoint = Make("Enemy point");
-        for (int i = 1; i <= 5; i++)
+        for (int i = 1; i <= 21; i++)
             Set(spawn, "NewPlatform" + i, Prefab("Enemy" + i));
-        // Only the first five bands are open, as in a level with five enemies.
-        for (int i = 6; i <= 21; i++)
-            Set(spawn, "selettore" + i, 1f);
         spawn.spawnEnemy(roll);
-        for (int i = 1; i <= 5; i++)
+        for (int i = 1; i <= 21; i++)
             Assert.Equal(i == band ? 1 : 0, Clones("Enemy" + i).Length);
     }
 

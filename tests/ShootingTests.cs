@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -46,6 +47,17 @@ public class ShootingTests : Scene
         Assert.False(target.active);
     }
 
+    [Fact]
+    public void AFingerHeldOnATargetFiresOnlyInTheFrameItBegins()
+    {
+        GameObject bully = Make("Bully", 2, 0, 5, "bully", true);
+        Shoot(bully, 3);
+        bully.active = true;   // still in the way
+        Input.touches[0].phase = TouchPhase.Stationary;
+        sling.Update();
+        Assert.Equal(2, run.palline);
+    }
+
     [Theory]
     [InlineData(0f, 1)]
     [InlineData(1f, 0)]
@@ -82,6 +94,6 @@ public class ShootingTests : Scene
         Assert.All(Clones("Section"), section => Assert.Equal(30, section.transform.position.z));
         Assert.Equal(type == typeof(bullyHit) || type == typeof(doorHit), (bool)script.secondState.active);
         Assert.Equal(type == typeof(bellHit), target.active);
-        Assert.Equal(type == typeof(ArmadiettoHit) || type == typeof(bellHit), target.GetComponent<AudioSource>().isPlaying);
+        Assert.Equal(type == typeof(ArmadiettoHit) || type == typeof(bellHit), UnityEngine.Object.FindObjectsOfType<AudioSource>().Any(source => source.isPlaying));
     }
 }
