@@ -10,8 +10,8 @@ public class DestroyPassed1 : MonoBehaviour
     /// </summary>
     public virtual IEnumerator Main()
     {
-        yield return (object)new WaitForSeconds(15f);
-        Destroy((UnityEngine.Object)gameObject);
+        yield return new WaitForSeconds(15f);
+        Destroy(gameObject);
     }
 
     public DestroyPassed1()

@@ -24,8 +24,8 @@ public class Float : MonoBehaviour
         // keeps objects out of step.
         float y = originalPosition + Mathf.Sin((Time.time + Phase) * speed) * height / 2f;
         Vector3 position = transform.position;
-        float y2 = position.y = y;
-        Vector3 vector = transform.position = position;
+        position.y = y;
+        transform.position = position;
     }
 
     public virtual void Main()

@@ -13,7 +13,7 @@ public class Instructions : MonoBehaviour
         GUI.skin = GUIskin;
         // Box spans 92% of screen width and 70% of height, inset 4% and 5%, so it scales with
         // resolution.
-        GUI.Box(new Rect((float)Screen.width * 0.04f, (float)Screen.height * 0.05f, (float)Screen.width * 0.92f, (float)Screen.height * 0.7f), InstructionsText);
+        GUI.Box(new Rect(Screen.width * 0.04f, Screen.height * 0.05f, Screen.width * 0.92f, Screen.height * 0.7f), InstructionsText);
     }
 
     public virtual void Main()

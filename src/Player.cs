@@ -58,42 +58,35 @@ public class Player : MonoBehaviour {
 			// spawn nothing and leave runningScript.spawn unchanged.
 			float enemyRand = Random.value;
 			if (enemyRand < selettore1){
-				GameObject weapon1;
-				weapon1 = (GameObject)Instantiate(NewPlatform1, spawnPoint.transform.position, spawnPoint.transform.rotation);	
+				Instantiate(NewPlatform1, spawnPoint.transform.position, spawnPoint.transform.rotation);	
 				// The spawn flag decides whether running.Update may broadcast enemy spawns;
 				// sections 3 and 7 turn it off.
 				runningScript.spawn = true;
 			}
 			if (enemyRand >= selettore1 && enemyRand < selettore2){
-				GameObject weapon2;
-				weapon2 = (GameObject)Instantiate(NewPlatform2, spawnPoint.transform.position, spawnPoint.transform.rotation);	
+				Instantiate(NewPlatform2, spawnPoint.transform.position, spawnPoint.transform.rotation);	
 				runningScript.spawn = true;
 			}
 			if (enemyRand >= selettore2 && enemyRand < selettore3){
-				GameObject weapon3;
-				weapon3 = (GameObject)Instantiate(NewPlatform3, spawnPoint.transform.position, spawnPoint.transform.rotation);	
+				Instantiate(NewPlatform3, spawnPoint.transform.position, spawnPoint.transform.rotation);	
 				runningScript.spawn = false;
 			}
 			if (enemyRand >= selettore3 && enemyRand < selettore4){
-				GameObject weapon4;
-				weapon4 = (GameObject)Instantiate(NewPlatform4, spawnPoint.transform.position, spawnPoint.transform.rotation);	
+				Instantiate(NewPlatform4, spawnPoint.transform.position, spawnPoint.transform.rotation);	
 				runningScript.spawn = true;
 			}
 			if (enemyRand >= selettore4 && enemyRand < selettore5){
-				GameObject weapon5;
-				weapon5 = (GameObject)Instantiate(NewPlatform5, spawnPoint.transform.position, spawnPoint.transform.rotation);	
+				Instantiate(NewPlatform5, spawnPoint.transform.position, spawnPoint.transform.rotation);	
 				runningScript.spawn = true;
 			}	
 			if (enemyRand >= selettore5 && enemyRand < selettore6){
-				GameObject weapon6;
-				weapon6 = (GameObject)Instantiate(NewPlatform6, spawnPoint.transform.position, spawnPoint.transform.rotation);	
+				Instantiate(NewPlatform6, spawnPoint.transform.position, spawnPoint.transform.rotation);	
 				runningScript.spawn = true;
 			}
 			// This band alone includes its upper bound, so with selettore7 = 1 a roll of exactly 1
 			// still spawns a section.
 			if (enemyRand >= selettore6 && enemyRand <= selettore7){
-				GameObject weapon7;
-				weapon7 = (GameObject)Instantiate(NewPlatform7, spawnPoint.transform.position, spawnPoint.transform.rotation);	
+				Instantiate(NewPlatform7, spawnPoint.transform.position, spawnPoint.transform.rotation);	
 				runningScript.spawn = false;
 			}
 		}

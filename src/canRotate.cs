@@ -92,13 +92,12 @@ public class canRotate : MonoBehaviour
     {
         // girabile is cleared first, so a tile turns only once. If q and e are released in the
         // same frame, the left turn wins.
-        bool flag = true;
-        if (girabile == flag)
+        if (girabile)
         {
             girabile = false;
             // Flags are tested independently, so a tile with several set starts several
             // animations.
-            if (corridorLeft == flag)
+            if (corridorLeft)
             {
                 // corridorLeft loses its collision pair only on a left turn. corridorRight does so
                 // only on a right turn.
@@ -107,12 +106,12 @@ public class canRotate : MonoBehaviour
                 animation.Play("corridorLeftRotateLeft");
             }
 
-            if (corridorRight == flag)
+            if (corridorRight)
             {
                 animation.Play("corridorRightRotateLeft");
             }
 
-            if (corridorT == flag)
+            if (corridorT)
             {
                 // A T tile loses collisionA either way, plus the spawn point on the turned side:
                 // spawnpointA left, spawnpointB right.
@@ -121,36 +120,36 @@ public class canRotate : MonoBehaviour
                 animation.Play("corridorTRotateLeft");
             }
 
-            if (corridorOutLeft == flag)
+            if (corridorOutLeft)
             {
                 Destroy(collisionA);
                 Destroy(collisionB);
                 animation.Play("leftOutCornerLeft");
             }
 
-            if (corridorOutLeftA == flag)
+            if (corridorOutLeftA)
             {
                 Destroy(collisionA);
                 Destroy(collisionB);
                 animation.Play("leftOutCornerLeftA");
             }
 
-            if (corridorOutRight == flag)
+            if (corridorOutRight)
             {
                 animation.Play("rightOutCornerLeft");
             }
 
-            if (corridorOutRightA == flag)
+            if (corridorOutRightA)
             {
                 animation.Play("rightOutCornerLeftA");
             }
 
-            if (corridorOutRightB == flag)
+            if (corridorOutRightB)
             {
                 animation.Play("rightOutCornerLeftB");
             }
 
-            if (corridorOutRightC == flag)
+            if (corridorOutRightC)
             {
                 animation.Play("rightOutCornerLeftC");
             }
@@ -159,61 +158,60 @@ public class canRotate : MonoBehaviour
 
     public virtual void TurnRight()
     {
-        bool flag = true;
-        if (girabile == flag)
+        if (girabile)
         {
             girabile = false;
-            if (corridorLeft == flag)
+            if (corridorLeft)
             {
                 animation.Play("corridorLeftRotateRight");
             }
 
-            if (corridorRight == flag)
+            if (corridorRight)
             {
                 Destroy(collisionA);
                 Destroy(collisionB);
                 animation.Play("corridorRightRotateRight");
             }
 
-            if (corridorT == flag)
+            if (corridorT)
             {
                 Destroy(collisionA);
                 Destroy(spawnpointB);
                 animation.Play("corridorTRotateRight");
             }
 
-            if (corridorOutLeft == flag)
+            if (corridorOutLeft)
             {
                 animation.Play("leftOutCornerRight");
             }
 
-            if (corridorOutLeftA == flag)
+            if (corridorOutLeftA)
             {
                 animation.Play("leftOutCornerRightA");
             }
 
-            if (corridorOutRight == flag)
+            if (corridorOutRight)
             {
                 Destroy(collisionA);
                 Destroy(collisionB);
                 animation.Play("rightOutCornerRight");
             }
 
-            if (corridorOutRightA == flag)
+            if (corridorOutRightA)
             {
                 Destroy(collisionA);
                 Destroy(collisionB);
                 animation.Play("rightOutCornerRightA");
             }
 
-            if (corridorOutRightB == flag)
+            if (corridorOutRightB)
             {
                 Destroy(collisionA);
                 Destroy(collisionB);
                 animation.Play("rightOutCornerRightB");
             }
 
-            if (corridorOutRightC == flag)
+            if (corridorOutRightC)
             {
                 Destroy(collisionA);
                 Destroy(collisionB);

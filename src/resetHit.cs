@@ -29,10 +29,9 @@ public class resetHit : MonoBehaviour
     /// </summary>
     public virtual void Reset()
     {
-        int num = 0;
         Vector3 position = NewPlatform1.transform.position;
-        float z2 = position.z = num;
-        Vector3 vector = NewPlatform1.transform.position = position;
+        position.z = 0;
+        NewPlatform1.transform.position = position;
     }
 
     public virtual void Main()

@@ -40,30 +40,25 @@ public class spawnPart : MonoBehaviour {
 			// e.g. 0.45 falls in [0.4,0.6) and spawns NewPlatform3.
 			float enemyRand = Random.value;
 			if (enemyRand < selettore1){
-				GameObject weapon1;
-				weapon1 = (GameObject)Instantiate(NewPlatform1, spawnPoint.transform.position, spawnPoint.transform.rotation);	
+				Instantiate(NewPlatform1, spawnPoint.transform.position, spawnPoint.transform.rotation);	
 			
 			}
 			if (enemyRand >= selettore1 && enemyRand < selettore2){
-				GameObject weapon2;
-				weapon2 = (GameObject)Instantiate(NewPlatform2, spawnPoint.transform.position, spawnPoint.transform.rotation);	
+				Instantiate(NewPlatform2, spawnPoint.transform.position, spawnPoint.transform.rotation);	
 			
 			}
 			if (enemyRand >= selettore2 && enemyRand < selettore3){
-				GameObject weapon3;
-				weapon3 = (GameObject)Instantiate(NewPlatform3, spawnPoint.transform.position, spawnPoint.transform.rotation);	
+				Instantiate(NewPlatform3, spawnPoint.transform.position, spawnPoint.transform.rotation);	
 			
 			}
 			if (enemyRand >= selettore3 && enemyRand < selettore4){
-				GameObject weapon4;
-				weapon4 = (GameObject)Instantiate(NewPlatform4, spawnPoint.transform.position, spawnPoint.transform.rotation);	
+				Instantiate(NewPlatform4, spawnPoint.transform.position, spawnPoint.transform.rotation);	
 			
 			}
 			// The upper bound is exclusive, so a roll of exactly 1 with selettore5 = 1 spawns
 			// nothing.
 			if (enemyRand >= selettore4 && enemyRand < selettore5){
-				GameObject weapon5;
-				weapon5 = (GameObject)Instantiate(NewPlatform5, spawnPoint.transform.position, spawnPoint.transform.rotation);	
+				Instantiate(NewPlatform5, spawnPoint.transform.position, spawnPoint.transform.rotation);	
 			
 			}		
 		}	
