@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -20,7 +19,7 @@ public class guiAmmo : MonoBehaviour
     public virtual void Update()
     {
         // Rebuilt and committed every frame, so the label always shows the current palline count.
-        textMesh.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Ammo: ", mainPlayerScript.palline), string.Empty);
+        textMesh.text = "Ammo: " + mainPlayerScript.palline;
         textMesh.Commit();
     }
 

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -24,7 +23,7 @@ public class guiCoin : MonoBehaviour
     {
         // Reads the running component's coin each frame. Commit is needed for the text mesh to
         // show the change.
-        textMesh.text = RuntimeServices.op_Addition("Coins: ", mainPlayerScript.coin);
+        textMesh.text = "Coins: " + mainPlayerScript.coin;
         textMesh.Commit();
     }
 

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -20,7 +19,7 @@ public class guiHall : MonoBehaviour
     public virtual void Update()
     {
         // Redrawn every frame so it follows the increments made by hallCounter.
-        textMesh.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Halls: ", mainPlayerScript.halls), string.Empty);
+        textMesh.text = "Halls: " + mainPlayerScript.halls;
         textMesh.Commit();
     }
 

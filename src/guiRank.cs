@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -69,7 +68,7 @@ public class guiRank : MonoBehaviour
         }
 
         // No space follows the colon, unlike the other labels.
-        textMesh.text = RuntimeServices.op_Addition("Rank:", abilita);
+        textMesh.text = "Rank:" + abilita;
         textMesh.Commit();
     }
 

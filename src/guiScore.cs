@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -20,7 +19,7 @@ public class guiScore : MonoBehaviour
     public virtual void Update()
     {
         // Refreshed each frame, so hall bonuses and hit bonuses show at once.
-        textMesh.text = RuntimeServices.op_Addition("Points: ", mainPlayerScript.points);
+        textMesh.text = "Points: " + mainPlayerScript.points;
         textMesh.Commit();
     }
 

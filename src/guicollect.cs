@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -20,7 +19,7 @@ public class guicollect : MonoBehaviour
     public virtual void Update()
     {
         // Shows the same palline value and label as guiAmmo, refreshed each frame.
-        textMesh.text = RuntimeServices.op_Addition("Ammo: ", mainPlayerScript.palline);
+        textMesh.text = "Ammo: " + mainPlayerScript.palline;
         textMesh.Commit();
     }
 
