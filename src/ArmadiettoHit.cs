@@ -37,8 +37,4 @@ public class ArmadiettoHit : MonoBehaviour
     public virtual void Main()
     {
     }
-
-    public ArmadiettoHit()
-    {
-    }
 }

@@ -15,8 +15,4 @@ public class DeactiveAwake : MonoBehaviour
     public virtual void Main()
     {
     }
-
-    public DeactiveAwake()
-    {
-    }
 }

@@ -13,8 +13,4 @@ public class DestroyPassed1 : MonoBehaviour
         yield return new WaitForSeconds(15f);
         Destroy(gameObject);
     }
-
-    public DestroyPassed1()
-    {
-    }
 }

@@ -36,8 +36,4 @@ public class bellHit : MonoBehaviour
     public virtual void Main()
     {
     }
-
-    public bellHit()
-    {
-    }
 }

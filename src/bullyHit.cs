@@ -32,8 +32,4 @@ public class bullyHit : MonoBehaviour
     public virtual void Main()
     {
     }
-
-    public bullyHit()
-    {
-    }
 }

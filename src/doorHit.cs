@@ -37,8 +37,4 @@ public class doorHit : MonoBehaviour
     public virtual void Main()
     {
     }
-
-    public doorHit()
-    {
-    }
 }
